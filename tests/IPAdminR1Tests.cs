@@ -23,6 +23,17 @@ namespace IPAdminR1
             return (xn == null) ? null : xn.InnerText;
         }
 
+        //読み込んだ値：ipaddr、工場出荷時の利用はどちらも無効、LANインターフェースの種別はどちらもTR3Xシリーズ
+        static void AssertReadsStored(xmlIPAdminR1 xmlsystem, string ipaddr)
+        {
+            Assert.True(xmlsystem.ReadXmlFile());
+            Assert.Equal(ipaddr, xmlsystem.LANConfPsw.IPAddr);
+            Assert.False(xmlsystem.LANConfPsw.DefaultPsw);
+            Assert.False(xmlsystem.LANConfPsw.DefaultIPAddr);
+            Assert.Equal(TR3_LANIFType.TR3XSeries, xmlsystem.LANConfPsw.LANIFType);
+            Assert.Equal(TR3_LANIFType.TR3XSeries, xmlsystem.LANInitialConf.LANIFType);
+        }
+
         /// <summary>
         /// Program.Main をSTAスレッドで実行する。パスワード入力ダイアログには answer を入力してOK（null ならキャンセル）、
         /// LAN設定ダイアログでは chosen を選んでOK。LAN設定ダイアログの表示文字列を返す（開かれなければ null）。
@@ -100,12 +111,7 @@ namespace IPAdminR1
             File.WriteAllText(XmlPath, "<configuration><LANConfPswInfo><IPAddr>127.0.0.2</IPAddr><DefaultPsw>0</DefaultPsw><DefaultIPAddr>0</DefaultIPAddr><LANIFType>1</LANIFType></LANConfPswInfo>"
                 + "<LANInitialConfInfo><LANIFType>1</LANIFType></LANInitialConfInfo></configuration>");
             xmlIPAdminR1 xmlsystem = new xmlIPAdminR1();
-            Assert.True(xmlsystem.ReadXmlFile());
-            Assert.Equal("127.0.0.2", xmlsystem.LANConfPsw.IPAddr);
-            Assert.False(xmlsystem.LANConfPsw.DefaultPsw);
-            Assert.False(xmlsystem.LANConfPsw.DefaultIPAddr);
-            Assert.Equal(TR3_LANIFType.TR3XSeries, xmlsystem.LANConfPsw.LANIFType);
-            Assert.Equal(TR3_LANIFType.TR3XSeries, xmlsystem.LANInitialConf.LANIFType);
+            AssertReadsStored(xmlsystem, "127.0.0.2");
 
             //ファイルが無ければ初期値で生成
             File.Delete(XmlPath);
@@ -139,12 +145,7 @@ namespace IPAdminR1
             xmlsystem.LANInitialConf = new LANInitialConfInfo { LANIFType = TR3_LANIFType.TR3XSeries };
             xmlsystem.SaveXmlFile();
             xmlIPAdminR1 reread = new xmlIPAdminR1();
-            Assert.True(reread.ReadXmlFile());
-            Assert.Equal("127.0.0.5", reread.LANConfPsw.IPAddr);
-            Assert.False(reread.LANConfPsw.DefaultPsw);
-            Assert.False(reread.LANConfPsw.DefaultIPAddr);
-            Assert.Equal(TR3_LANIFType.TR3XSeries, reread.LANConfPsw.LANIFType);
-            Assert.Equal(TR3_LANIFType.TR3XSeries, reread.LANInitialConf.LANIFType);
+            AssertReadsStored(reread, "127.0.0.5");
 
             //無い要素は追加しない
             File.WriteAllText(XmlPath, "<configuration><LANConfPswInfo><IPAddr>x</IPAddr></LANConfPswInfo></configuration>");

@@ -94,24 +94,24 @@ namespace TR3NET2008Lib
 
         internal static void AddButtons(Form form, int row, bool cancel)
         {
-            Button ok = new Button();
-            ok.Text = "OK";
-            ok.DialogResult = DialogResult.OK;
-            ok.SetBounds(190, 10 + row * 30, 95, 26);
-            form.Controls.Add(ok);
-            form.AcceptButton = ok;
+            form.AcceptButton = AddButton(form, "OK", DialogResult.OK, 190, row);
             if (cancel)
             {
-                Button cn = new Button();
-                cn.Text = "キャンセル";
-                cn.DialogResult = DialogResult.Cancel;
-                cn.SetBounds(295, 10 + row * 30, 95, 26);
-                form.Controls.Add(cn);
-                form.CancelButton = cn;
+                form.CancelButton = AddButton(form, "キャンセル", DialogResult.Cancel, 295, row);
             }
             form.ClientSize = new Size(400, 50 + row * 30);
             form.FormBorderStyle = FormBorderStyle.FixedDialog;
             form.StartPosition = FormStartPosition.CenterScreen;
+        }
+
+        private static Button AddButton(Form form, string caption, DialogResult result, int x, int row)
+        {
+            Button btn = new Button();
+            btn.Text = caption;
+            btn.DialogResult = result;
+            btn.SetBounds(x, 10 + row * 30, 95, 26);
+            form.Controls.Add(btn);
+            return btn;
         }
     }
 
