@@ -39,8 +39,7 @@ namespace IPAdminR1
             //パスワード入力ダイアログ表示
             bool cancel = false;
             TR3DlgLANConfPsw tdlcp = new TR3DlgLANConfPsw();
-            LANConfPswInfo tdlcp_data = new LANConfPswInfo();
-            tdlcp_data = xmlsystem.LANConfPsw;
+            LANConfPswInfo tdlcp_data = xmlsystem.LANConfPsw;
             // The password field is cleared before the dialog opens, so the prompt always starts
             // empty.
             tdlcp_data.Psw = "";
