@@ -180,7 +180,7 @@ namespace IPAdminR1
             FileInfo fi = new FileInfo(s);
             return fi.DirectoryName;
         }
-        private string GetAssmblyDirecrtory()
+        private string GetAssemblyDirectory()
         {
             Assembly myAssembly = Assembly.GetExecutingAssembly();
             return Path.GetDirectoryName(myAssembly.GetName().CodeBase);
